@@ -1,3 +1,4 @@
+using FenveDor.Mutli_DB;
 using Ionic.Zip;
 using System;
 using System.Collections.Generic;
