@@ -20,9 +20,11 @@ namespace RalleVia.Helper
                 Directory.CreateDirectory(dir);
               
             }
-            // Minutes 0 to 30 map to ".00" and 31 to 59 map to ".30". For example, 14:45 gives
+            // Minutes 0 to 29 map to ".00" and 30 to 59 map to ".30". For example, 14:45 gives
             // "2024.05.01 14.30.zip". The hour has no leading zero, so 9 sorts after 10 by name.
-            return $"{DateTime.Now.Date:yyyy.MM.dd} {DateTime.Now.TimeOfDay.Hours}{(DateTime.Now.Minute > 30 ? ".30" : ".00")}.zip";
+            // The clock is read once, so the date, hour and minute come from the same moment.
+            DateTime now = DateTime.Now;
+            return $"{now.Date:yyyy.MM.dd} {now.TimeOfDay.Hours}{(now.Minute >= 30 ? ".30" : ".00")}.zip";
         }
 
 
