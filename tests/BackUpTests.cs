@@ -38,6 +38,9 @@ namespace BackEnd.Tests
         {
             ListDataBases saved = new ListDataBases();
             saved.list.Add(MakeShop("backend_shop1", "apple"));
+            DataBases refused = MakeShop("backend_shop3", "plum");
+            refused.DBPassword = "wrong";
+            saved.list.Add(refused);
             saved.list.Add(MakeShop("backend_shop2", "pear"));
             File.WriteAllText(GlobalVars.DBSFile, JsonConvert.SerializeObject(saved));
             string folder = Directory.CreateDirectory(NewFolder()).FullName;
@@ -49,10 +52,15 @@ namespace BackEnd.Tests
             File.SetLastWriteTime(older, DateTime.Now.AddDays(-1));
 
             typeof(MultiDB).Assembly.EntryPoint.Invoke(null, new object[] { new[] { "backup", folder, "2" } });
+            // The refused profile fails the run but zips nothing and stops no other profile.
+            Assert.Equal(1, Environment.ExitCode);
+            Environment.ExitCode = 0;
 
             string zip = Directory.GetFiles(folder, "2*.zip").Single();
             Assert.Contains("'apple'", Entry(zip, "backend_shop1.sql"));
             Assert.Contains("'pear'", Entry(zip, "backend_shop2.sql"));
+            using (ZipArchive archive = new ZipArchive(File.OpenRead(zip)))
+                Assert.Null(archive.GetEntry("backend_shop3.sql"));
             // The newest two archives by write time stay; the oldest and any other file go.
             Assert.Equal(new[] { older, zip }.OrderBy(f => f), Directory.GetFiles(folder).OrderBy(f => f));
             Assert.False(Directory.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp")));
@@ -64,6 +72,12 @@ namespace BackEnd.Tests
             string zip = Path.Combine(Directory.CreateDirectory(NewFolder()).FullName, "shop.zip");
             await Mysql.BackUpFromServerOptimized(MakeShop("backend_shop1", "apple"), zip);
             Assert.Contains("'apple'", Entry(zip, "backend_shop1.sql"));
+
+            DataBases refused = MakeShop("backend_shop2", "pear");
+            refused.DBPassword = "wrong";
+            string failed = Path.Combine(Path.GetDirectoryName(zip), "failed.zip");
+            await Assert.ThrowsAnyAsync<Exception>(() => Mysql.BackUpFromServerOptimized(refused, failed));
+            Assert.False(File.Exists(failed));
         }
 
         [Fact]

@@ -59,6 +59,7 @@ namespace RalleVia.Helper
                             process.Start();
                             try { process.PriorityClass = ProcessPriorityClass.BelowNormal; } catch { }
                             process.WaitForExit();
+                            if (process.ExitCode != 0) throw new Exception($"mysqldump exited with code {process.ExitCode}");
                             process.Close();
                         }
                         // A value of -1 turns off DotNetZip's parallel deflate for every entry
@@ -69,10 +70,11 @@ namespace RalleVia.Helper
                     }
                     catch
                     {
+                        throw;
                     }
                 }
             }
-            catch { }
+            catch { throw; }
 
             s.Stop();
             Console.WriteLine($"Time elapsed: {s.Elapsed}");
@@ -115,6 +117,7 @@ namespace RalleVia.Helper
                         }
 
                         process.WaitForExit();
+                        if (process.ExitCode != 0) throw new Exception($"mysqldump exited with code {process.ExitCode}");
                     }
 
                     // Update mode on an existing archive adds a new entry beside any earlier ones.
@@ -137,6 +140,7 @@ namespace RalleVia.Helper
             {
                 Console.WriteLine($"Backup failed: {ex}");
                 if (File.Exists(tempFile)) File.Delete(tempFile);
+                throw;
             }
 
             stopwatch.Stop();
