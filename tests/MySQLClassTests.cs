@@ -65,6 +65,7 @@ namespace BackEnd.Tests
         {
             const string countTables = "SELECT COUNT(*) FROM information_schema.tables WHERE table_schema = 'backend_schema'";
             Scalar("DROP DATABASE IF EXISTS backend_schema");
+            string password = GlobalVars.theDBPassword;
             try
             {
                 MySQLClass.CreateDataBase("backend_schema", true, GlobalVars.theDBPassword);
@@ -77,9 +78,19 @@ namespace BackEnd.Tests
                 Assert.Equal("kept", Scalar("SELECT optionval FROM backend_schema.systemoptions WHERE optionid = 1"));
                 // The first run leaves root's password at GlobalVars' own, so its settings connect.
                 Assert.Equal("Yes", await MySQLClass.TestConnection("127.0.0.1", "backend_schema", "root", GlobalVars.theDBPassword));
+
+                // Another password in GlobalVars is the one that root gets.
+                GlobalVars.theDBPassword = "other";
+                MySQLClass.CreateDataBase("backend_schema", true, password);
+                Assert.Equal("Yes", await MySQLClass.TestConnection("127.0.0.1", "backend_schema", "root", "other"));
             }
             finally
             {
+                if (GlobalVars.theDBPassword != password)
+                {
+                    GlobalVars.theDBPassword = password;
+                    MySQLClass.CreateDataBase("backend_schema", true, "other");
+                }
                 ResetConnections();
             }
         }

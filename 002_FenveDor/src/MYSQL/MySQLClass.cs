@@ -45,7 +45,7 @@ namespace FenveDor.MYSQL
             // second. Allow User Variables lets scripts use @vars without the driver treating them
             // as parameters. Single quotes around the password keep characters such as ';' from
             // ending the value.
-            string theConString = "SERVER= " + Host + ";DATABASE=" + Name + ";UID=" + User + ";PASSWORD='" + Password + "';charset=utf8; Connection Timeout=10;Convert Zero Datetime=True;Allow Zero Datetime=True;SslMode=none;AllowPublicKeyRetrieval=True;Allow User Variables=True;";
+            string theConString = "SERVER= " + Host + ";DATABASE=" + Name + ";UID=" + User + ";PASSWORD='" + Password?.Replace("'", "''") + "';charset=utf8; Connection Timeout=10;Convert Zero Datetime=True;Allow Zero Datetime=True;SslMode=none;AllowPublicKeyRetrieval=True;Allow User Variables=True;";
             MySqlConnection con = null;
             try
             {
@@ -87,7 +87,7 @@ namespace FenveDor.MYSQL
             // Connection Timeout=1 makes an unreachable host fail after about a second. GlobalVars
             // is read on every call, but con1 to con3 are built only while null, so later changes
             // to the settings do not reach connections that already exist.
-            string theConString = "SERVER= "+ GlobalVars.theDBHost + ";DATABASE="+ GlobalVars.theDBName + ";UID="+ GlobalVars.theDBUser + ";PASSWORD='"+ GlobalVars.theDBPassword + "';charset=utf8; Connection Timeout=1;Convert Zero Datetime=True;Allow Zero Datetime=True;";
+            string theConString = "SERVER= "+ GlobalVars.theDBHost + ";DATABASE="+ GlobalVars.theDBName + ";UID="+ GlobalVars.theDBUser + ";PASSWORD='"+ GlobalVars.theDBPassword?.Replace("'", "''") + "';charset=utf8; Connection Timeout=1;Convert Zero Datetime=True;Allow Zero Datetime=True;";
             if (MySQLClass.con1 == null)
             {
                 MySQLClass.con1 = new MySqlConnection(theConString);
@@ -100,7 +100,7 @@ namespace FenveDor.MYSQL
                 // is retried on the next call.
                 if (con4 == null)
                 {
-                    con4 = new MySqlConnection("SERVER= " + GlobalVars.theDBHost + ";DATABASE=ITQANDB;UID=" + GlobalVars.theDBUser + ";PASSWORD='" + GlobalVars.theDBPassword + "';charset=utf8; Connection Timeout=1;Convert Zero Datetime=True;Allow Zero Datetime=True;");
+                    con4 = new MySqlConnection("SERVER= " + GlobalVars.theDBHost + ";DATABASE=ITQANDB;UID=" + GlobalVars.theDBUser + ";PASSWORD='" + GlobalVars.theDBPassword?.Replace("'", "''") + "';charset=utf8; Connection Timeout=1;Convert Zero Datetime=True;Allow Zero Datetime=True;");
                     cmd4 = con4.CreateCommand();
                 }
                 if (con4.State == System.Data.ConnectionState.Closed)
@@ -153,7 +153,7 @@ namespace FenveDor.MYSQL
             {
                 // Connects to the built-in mysql schema because the target database may not exist
                 // yet.
-                con1 = new MySqlConnection("SERVER= 127.0.0.1;DATABASE=mysql;UID=root;PASSWORD='" + xxx + "';charset=utf8; Connection Timeout=1;");
+                con1 = new MySqlConnection("SERVER= 127.0.0.1;DATABASE=mysql;UID=root;PASSWORD='" + xxx?.Replace("'", "''") + "';charset=utf8; Connection Timeout=1;");
                 cmd1 = con1.CreateCommand();
                 con1.Open();
             }
@@ -175,12 +175,16 @@ namespace FenveDor.MYSQL
             cmd1.ExecuteNonQuery();
             try
             {
-                cmd1.CommandText = "USE mysql;GRANT ALL PRIVILEGES ON *.* TO 'root'@'localhost' IDENTIFIED BY '' WITH GRANT OPTION;FLUSH PRIVILEGES;";
+                cmd1.CommandText = "USE mysql;GRANT ALL PRIVILEGES ON *.* TO 'root'@'localhost' WITH GRANT OPTION;FLUSH PRIVILEGES;";
                 cmd1.ExecuteNonQuery();
                 try
                 {
-                    cmd1.CommandText = "ALTER USER 'root'@'localhost' IDENTIFIED BY 'CHANGE_ME_DB_PASSWORD';";
-                    cmd1.ExecuteNonQuery();
+                    // Root gets the password that GlobalVars' connections use.
+                    using (MySqlCommand alter = new MySqlCommand("ALTER USER 'root'@'localhost' IDENTIFIED BY @password;", con1))
+                    {
+                        alter.Parameters.AddWithValue("@password", GlobalVars.theDBPassword);
+                        alter.ExecuteNonQuery();
+                    }
                 }
                 catch(Exception)
                 { }
