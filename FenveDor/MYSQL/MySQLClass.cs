@@ -68,7 +68,7 @@ namespace FenveDor.MYSQL
                     // con is still null when the constructor itself throws, for example on a
                     // malformed connection string.
                     if (con != null)
-                        await con?.CloseAsync();
+                        await con.CloseAsync();
                     if (con != null)
                         await con.DisposeAsync();
                 }
@@ -147,13 +147,13 @@ namespace FenveDor.MYSQL
         /// cmd1 must already exist with an open connection, as openConnection leaves it. Failures
         /// in the create, use or schema steps propagate to the caller.
         /// </summary>
-        public static void CreateDataBase(string DBName, bool isFirst = false, string xxx = "")
+        public static void CreateDataBase(string DBName, bool isFirst = false, string rootPassword = "")
         {
             if (isFirst)
             {
                 // Connects to the built-in mysql schema because the target database may not exist
                 // yet.
-                con1 = new MySqlConnection("SERVER= 127.0.0.1;DATABASE=mysql;UID=root;PASSWORD='" + xxx?.Replace("'", "''") + "';charset=utf8; Connection Timeout=1;");
+                con1 = new MySqlConnection("SERVER= 127.0.0.1;DATABASE=mysql;UID=root;PASSWORD='" + rootPassword?.Replace("'", "''") + "';charset=utf8; Connection Timeout=1;");
                 cmd1 = con1.CreateCommand();
                 con1.Open();
             }
@@ -170,8 +170,7 @@ namespace FenveDor.MYSQL
             // The whole schema goes in as one multi-statement command. Every CREATE uses IF NOT
             // EXISTS, so on an existing database only missing tables are added and existing tables
             // are never altered.
-            string str = getData();
-            cmd1.CommandText = str;
+            cmd1.CommandText = getSchema();
             cmd1.ExecuteNonQuery();
             try
             {
@@ -197,7 +196,7 @@ namespace FenveDor.MYSQL
         /// cascades in accountrelations and hrattready have no effect, and table order does not
         /// matter for them.
         /// </summary>
-        static string getData()
+        static string getSchema()
         {
             string s;
             // Each appended statement must keep its trailing ';' or it runs into the next one.
