@@ -36,45 +36,34 @@ namespace RalleVia.Helper
 
             Stopwatch s = new Stopwatch();
             s.Start();
-            try
+            // Reopening an archive that already exists lets several databases dumped in the
+            // same half-hour share one zip file.
+            using (ZipFile zip = File.Exists(path) ? ZipFile.Read(path) : new ZipFile())
             {
-                // Reopening an archive that already exists lets several databases dumped in the
-                // same half-hour share one zip file.
-                using (ZipFile zip = File.Exists(path) ? ZipFile.Read(path) : new ZipFile())
+                string tmpBackup = Path.Combine(tempDir, db.DBName + ".sql");
+                // The old dump is removed first so that a failed run cannot zip the
+                // previous run's stale file.
+                if (File.Exists(tmpBackup)) File.Delete(tmpBackup);
+                using (Process process = new Process())
                 {
-                    try
-                    {
-                        string tmpBackup1 = Path.Combine(tempDir, db.DBName + ".sql");
-                        // The old dump is removed first so that a failed run cannot zip the
-                        // previous run's stale file.
-                        if (File.Exists(tmpBackup1)) File.Delete(tmpBackup1);
-                        using (Process process = new Process())
-                        {
-                            process.StartInfo.FileName = "mysqldump.exe";
-                            process.StartInfo.UseShellExecute = false;
-                            process.StartInfo.Arguments = $"-u{QuoteArg(db.DBUser)} -p{QuoteArg(db.DBPassword)} -h{QuoteArg(db.DBHost)} --single-transaction --quick {QuoteArg(db.DBName)} -r \"{tmpBackup1}\"";
-                            process.StartInfo.RedirectStandardInput = false;
-                            process.StartInfo.RedirectStandardOutput = false;
-                            process.StartInfo.CreateNoWindow = true;
-                            process.Start();
-                            try { process.PriorityClass = ProcessPriorityClass.BelowNormal; } catch { }
-                            process.WaitForExit();
-                            if (process.ExitCode != 0) throw new Exception($"mysqldump exited with code {process.ExitCode}");
-                            process.Close();
-                        }
-                        // A value of -1 turns off DotNetZip's parallel deflate for every entry
-                        // size.
-                        zip.ParallelDeflateThreshold = -1;
-                        zip.AddFile(tmpBackup1, "");
-                        zip.Save(path);
-                    }
-                    catch
-                    {
-                        throw;
-                    }
+                    process.StartInfo.FileName = "mysqldump.exe";
+                    process.StartInfo.UseShellExecute = false;
+                    process.StartInfo.Arguments = $"-u{QuoteArg(db.DBUser)} -p{QuoteArg(db.DBPassword)} -h{QuoteArg(db.DBHost)} --single-transaction --quick {QuoteArg(db.DBName)} -r \"{tmpBackup}\"";
+                    process.StartInfo.RedirectStandardInput = false;
+                    process.StartInfo.RedirectStandardOutput = false;
+                    process.StartInfo.CreateNoWindow = true;
+                    process.Start();
+                    try { process.PriorityClass = ProcessPriorityClass.BelowNormal; } catch { }
+                    process.WaitForExit();
+                    if (process.ExitCode != 0) throw new Exception($"mysqldump exited with code {process.ExitCode}");
+                    process.Close();
                 }
+                // A value of -1 turns off DotNetZip's parallel deflate for every entry
+                // size.
+                zip.ParallelDeflateThreshold = -1;
+                zip.AddFile(tmpBackup, "");
+                zip.Save(path);
             }
-            catch { throw; }
 
             s.Stop();
             Console.WriteLine($"Time elapsed: {s.Elapsed}");
@@ -167,28 +156,28 @@ namespace RalleVia.Helper
             {
                 List<string> allFile = Directory.GetFiles(dir).ToList();
 
-                List<FileInfo> mylist = new List<FileInfo>();
+                List<FileInfo> archives = new List<FileInfo>();
                 foreach (var item in allFile)
                 {
                     // Any file in the backup folder that is not .rar or .zip is deleted outright.
                     if (item.EndsWith(".rar") || item.EndsWith(".zip"))
                     {
-                        mylist.Add(new FileInfo(item)); 
+                        archives.Add(new FileInfo(item)); 
                     }
                     else
                     {
                         new FileInfo(item).Delete();
                     }
                 }
-                if (mylist.Count > NumOfCopies)
+                if (archives.Count > NumOfCopies)
                 {
                     // The list is sorted by oldest write time first, so the loop removes exactly
                     // Count minus NumOfCopies of the oldest archives. A NumOfCopies of zero or
                     // less removes all of them.
-                    mylist.Sort(new myCompare());
-                    for (int i = 0; i < mylist.Count - NumOfCopies; i++)
+                    archives.Sort(new LastWriteTimeComparer());
+                    for (int i = 0; i < archives.Count - NumOfCopies; i++)
                     {
-                        mylist[i].Delete();
+                        archives[i].Delete();
                     }
                 }
             }
@@ -208,7 +197,7 @@ namespace RalleVia.Helper
         static string tempDir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "temp");
 
 
-        class myCompare : IComparer<FileInfo>
+        class LastWriteTimeComparer : IComparer<FileInfo>
         {
             public int Compare(FileInfo x, FileInfo y)
             {
